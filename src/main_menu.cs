@@ -35,10 +35,12 @@ public class main_menu : MonoBehaviour {
 		StartCoroutine (sound ());
 	}
 	/// <summary>
-	/// Runs after rating_button, the last tween, has landed, which is when play is enabled.
+	/// Runs after rating_button, the last tween, has landed, which is when play and rating are
+	/// enabled.
 	/// </summary>
 	void action1(){
 		GameObject.Find ("play_button").GetComponent <tk2dButton>().enabled=true;
+		GameObject.Find ("rating_button").GetComponent <tk2dButton>().enabled=true;
 		GameObject.Find ("play_button").AddComponent<ButtonEffect> ();
 		GameObject.Find ("rating_button").AddComponent<ButtonEffect> ();
 		GameObject.Find ("title").AddComponent<PlayButtonTween> ();
