@@ -31,7 +31,7 @@ public class Player
 		if (words.Length == 0) return;
 		try {
 			Host.Frame(Command(words));
-		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is OverflowException) {
+		} catch (Exception e) when (e is FormatException || e is OverflowException) {
 			Host.Print("cannot read: " + line);
 		}
 	}
@@ -51,7 +51,7 @@ public class Player
 		case "drag" when words.Length == 4 || words.Length == 5:
 			return Drag(GameObject.Find(words[1]), new Vector3(Number(words[2]), Number(words[3])), words.Length == 5 ? Math.Max(1, Seconds(words[4])) : 1);
 		case "touch" when words.Length == 3:
-			return () => Touch(GameObject.Find(words[1]), GameObject.Find(words[2]));
+			return () => Host.Contact(GameObject.Find(words[1]), GameObject.Find(words[2]));
 		case "show" when words.Length == 2:
 			Show(words[1]);
 			return null;
@@ -75,16 +75,6 @@ public class Player
 		});
 		for (int i = 0; i < frames; i++) Host.Frame(() => target.SendMessage("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver));
 		return () => target.SendMessage("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
-	}
-
-	/// <summary>A contact between two objects that both have an enabled collider.</summary>
-	static void Touch(GameObject a, GameObject b)
-	{
-		var colliderA = a?.GetComponent<BoxCollider2D>();
-		var colliderB = b?.GetComponent<BoxCollider2D>();
-		if (colliderA == null || colliderB == null || !colliderA.enabled || !colliderB.enabled) return;
-		a.SendMessage("OnTriggerEnter2D", colliderB, SendMessageOptions.DontRequireReceiver);
-		b.SendMessage("OnTriggerEnter2D", colliderA, SendMessageOptions.DontRequireReceiver);
 	}
 
 	static void Show(string name)

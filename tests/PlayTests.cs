@@ -28,6 +28,10 @@ class Session
 
 	public static tk2dSprite Sprite(string name) => GameObject.Find(name).GetComponent<tk2dSprite>();
 	public static tk2dButton Button(string name) => GameObject.Find(name).GetComponent<tk2dButton>();
+	/// <summary>Each tool left the scene at the end of its step, off either side.</summary>
+	public static void Left(params string[] tools) =>
+		Assert.All(tools, tool => Assert.True(System.Math.Abs(GameObject.Find(tool).transform.position.x) > 5, tool + " is still in the scene"));
+
 	public static bool Carries<T>(string name) where T : MonoBehaviour => GameObject.Find(name).GetComponent<T>() != null;
 
 	/// <summary>The same contact, repeated for objects prefix1 … prefixN.</summary>
@@ -139,6 +143,7 @@ public class LevelTests
 	public void Level1FirstPartPlaysThroughToItsSecondPart()
 	{
 		var play = new Session().Do(Session.Level1);
+		Session.Left("cutter", "webremover", "glue", "brush", "tweezer", "box", "door", "basket");
 		Assert.True(Session.Button("nest_button").enabled);
 		play.Do("press nest_button");
 		Assert.Equal(3, Application.loadedLevel);
@@ -158,6 +163,7 @@ public class LevelTests
 			Session.Strokes("spray", "insect", 5, 1),
 			new[] { "wait 4", "drag brush 0 0 6", "wait 4", "drag new_nest2 0 0", "wait 2" });
 		Assert.Contains("advertisement shown", play.Lines);
+		Session.Left("cutter", "webremover", "tweezer", "box", "spray", "brush");
 		Assert.Null(GameObject.Find("insect5"));
 		Assert.Equal(1, Session.Sprite("wood_onwall4").color.a);
 		Assert.Equal(1, Session.Sprite("next_button").color.a);
@@ -171,6 +177,7 @@ public class LevelTests
 		var play = new Session().Do(Session.Level2Hammer, Session.Strokes("hammer", "nail", 4, 1).SelectMany(t => new[] { t, "wait 3" }));
 		foreach (var nail in new[] { "nail1", "nail2", "nail3", "nail4" })
 			Assert.Equal(Session.Sprite(nail).Collection.GetSpriteIdByName("4"), Session.Sprite(nail).spriteId);
+		Session.Left("broom", "glue", "webremover", "hammer");
 		Assert.True(Session.Button("cock_button").enabled);
 		play.Do("press cock_button");
 		Assert.Equal(5, Application.loadedLevel);
@@ -184,6 +191,7 @@ public class LevelTests
 			Session.Strokes("collider3", "nest", 6, 1),
 			new[] { "wait 5", "drag webremover 0 0 3", "wait 4", "drag brush 0 0 6", "wait 4", "drag glue 0 0", "wait 20" });
 		Assert.Contains("advertisement shown", play.Lines);
+		Session.Left("basket", "webremover", "brush", "glue");
 		Assert.Equal(1, Session.Sprite("egg_in_basket1").color.a);
 		Assert.Equal(1, Session.Sprite("nest_1").color.a);
 		Assert.True(Session.Button("next_button").enabled);
