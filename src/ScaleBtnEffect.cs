@@ -18,7 +18,8 @@ public class ScaleBtnEffect : MonoBehaviour {
 		if (!rest.ContainsKey (gameObject)) {
 			rest.Add (gameObject, transform.localScale);
 		}
-		transform.localScale = rest [gameObject];
-		iTween.ScaleTo (gameObject, iTween.Hash ("x", rest [gameObject].x * 1.1f, "y", rest [gameObject].y * 1.1f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "looptype", iTween.LoopType.pingPong));
+		Vector3 size = rest [gameObject];
+		transform.localScale = size;
+		iTween.ScaleTo (gameObject, iTween.Hash ("x", size.x * 1.1f, "y", size.y * 1.1f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "looptype", iTween.LoopType.pingPong));
 	}
 }
