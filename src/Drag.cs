@@ -1000,10 +1000,12 @@ public class Drag : MonoBehaviour {
             GameObject.Find ("cutting").GetComponent <AudioSource>().Stop();
             GameObject.Find ("cutter").GetComponent<tk2dSpriteAnimator> ().Stop ();
         }
-        // Only the brush sound is stopped on release. The webremoving sound stops only when an
-        // area completes.
+        // The brush and webremoving sounds stop on release, as well as when an area completes.
         if (transform.name == "brush") {
             GameObject.Find ("brush_sound").GetComponent <AudioSource>().Stop ();
+        }
+        if (transform.name == "webremover") {
+            GameObject.Find ("webremoving").GetComponent <AudioSource>().Stop ();
         }
         if(transform.name == "door") {
             // The door is the only item that gets its hint effect back, so it keeps pulsing after
