@@ -45,7 +45,6 @@ public class tk2dButton : Behaviour
 
 public class tk2dSpriteAnimator : Component
 {
-	public bool Playing { get; private set; }
-	public void Play() { Playing = true; }
-	public void Stop() { Playing = false; }
+	public void Play() { }
+	public void Stop() { }
 }
